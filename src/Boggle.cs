@@ -141,8 +141,8 @@ public class Boggle : MonoBehaviour
         if (i < board.Length - 1) depthFirstSearch(board, i + 1, j, p, res);
         if (j < board[0].Length - 1) depthFirstSearch(board, i, j + 1, p, res);
 
-        if (i < board.Length - 1 && j < board.Length - 1) depthFirstSearch(board, i + 1, j + 1, p, res);
-        if (i > 0 && j < board.Length - 1) depthFirstSearch(board, i - 1, j + 1, p, res);
+        if (i < board.Length - 1 && j < board[0].Length - 1) depthFirstSearch(board, i + 1, j + 1, p, res);
+        if (i > 0 && j < board[0].Length - 1) depthFirstSearch(board, i - 1, j + 1, p, res);
         if (i < board.Length - 1 && j > 0) depthFirstSearch(board, i + 1, j - 1, p, res);
         if (i > 0 && j > 0) depthFirstSearch(board, i - 1, j - 1, p, res);
 

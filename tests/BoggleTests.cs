@@ -16,6 +16,16 @@ public class BoggleTests
         Assert.Equal(string.Concat(found.Select(word => word + "\n")), boggle.resultListObject.text);
     }
 
+    [Theory]
+    [InlineData(new[] { "ab", "cd", "ef" }, new[] { "ad", "cf", "ed" }, new[] { "ad", "cf", "ed" })]
+    [InlineData(new[] { "abc", "def" }, new[] { "bf", "ec", "ae", "cd" }, new[] { "ae", "bf", "ec" })]
+    public void FindWordsStepsDiagonallyOnBoardsThatAreNotSquare(string[] rows, string[] words, string[] expected)
+    {
+        var board = rows.Select(row => row.ToCharArray()).ToArray();
+
+        Assert.Equal(expected, Scene.Load("").FindWords(board, words).Order());
+    }
+
     [Fact]
     public void RunFillsTheBoardAndListsTheWordsOnIt()
     {
