@@ -64,9 +64,8 @@ public class Boggle : MonoBehaviour
     {
         var board = Clear();
 
-        // Lines are split on the platform newline, so the dictionary text has to use that same
-        // line ending.
-        var words = dict.Split(new string[] { System.Environment.NewLine }, System.StringSplitOptions.None).ToList();
+        // Lines are split on both CRLF and LF, so the dictionary text may use either line ending.
+        var words = dict.Split(new string[] { "\r\n", "\n" }, System.StringSplitOptions.None).ToList();
         for (int k = 0; k < words.Count; k++)
         {
             // Apostrophes are removed so that words like "don't" still fit the 26-letter trie.
@@ -156,11 +155,16 @@ public class Boggle : MonoBehaviour
         TrieNode root = new();
         foreach (var word in words)
         {
+            // A word with any character but 'a'..'z', such as an uppercase letter, a digit or a
+            // hyphen, can't be traced on the board, so it is skipped.
+            if (word.Any(c => c < 'a' || c > 'z'))
+            {
+                continue;
+            }
             TrieNode p = root;
             foreach (var c in word.ToCharArray())
             {
-                // Only lowercase 'a'..'z' gives an index from 0 to 25. Any other character, such
-                // as an uppercase letter, a digit or a stray '\r', falls outside next and throws.
+                // Only lowercase 'a'..'z' is left, which gives an index from 0 to 25.
                 int index = c - 97;
                 if (p.next[index] == null)
                 {

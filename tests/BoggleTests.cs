@@ -26,11 +26,13 @@ public class BoggleTests
         Assert.Equal(expected, Scene.Load("").FindWords(board, words).Order());
     }
 
-    [Fact]
-    public void RunFillsTheBoardAndListsTheWordsOnIt()
+    [Theory]
+    [InlineData("\n")]
+    [InlineData("\r\n")]
+    public void RunFillsTheBoardAndListsTheWordsOnIt(string newLine)
     {
         var letters = "abcdefghijklmnopqrstuvwxyz".Select(letter => letter.ToString());
-        var boggle = Scene.Load(string.Join(System.Environment.NewLine, letters));
+        var boggle = Scene.Load(string.Join(newLine, letters.Append("Up-to 2")));
 
         boggle.Run();
         boggle.Run();
