@@ -52,9 +52,9 @@ public class Boggle : MonoBehaviour
 
         resultListObject.text = "";
 
-        foreach(Transform i in container)
+        foreach(Transform child in container)
         {
-            Destroy(i.gameObject);
+            Destroy(child.gameObject);
         }
 
         return board;
