@@ -71,20 +71,18 @@ public class Boggle : MonoBehaviour
             // Apostrophes are removed so that words like "don't" still fit the 26-letter trie.
             words[k] = words[k].Replace("'","");
         }
-        var arrayWords = words.ToArray();
 
         for (int i = 0; i < board.Length; i++)
         {
             board[i] = new char[boardDimension];
             for(int j = 0; j < board[i].Length; j++)
             {
-                char c = letters[Random.Range(0, letters.Length)];
-                board[i][j] = c;
+                board[i][j] = letters[Random.Range(0, letters.Length)];
                 GameObject s = Instantiate(slot, Vector3.zero, Quaternion.identity, container).transform.GetChild(0).gameObject;
                 s.GetComponent<Text>().text = board[i][j].ToString();
             }
         }
-        FindWords(board, arrayWords);
+        FindWords(board, words.ToArray());
     }
 
     private string letters = "abcdefghijklmnopqrstuvwxyz";
